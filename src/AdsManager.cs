@@ -19,20 +19,21 @@ public class AdsManager : MonoBehaviour {
 	// The ad is on screen: a loading scene waits for it.
 	void OnAdShown()
 	{
-		LoadingSceneController loading = FindObjectOfType<LoadingSceneController> ();
-		if (loading)
-		{
-			loading.WaitAds (true);
-		}
+		WaitAds (true);
 	}
 
 	void OnAdClosed()
 	{
 		isMoreGames = false;
+		WaitAds (false);
+	}
+
+	void WaitAds(bool wait)
+	{
 		LoadingSceneController loading = FindObjectOfType<LoadingSceneController> ();
 		if (loading)
 		{
-			loading.WaitAds (false);
+			loading.WaitAds (wait);
 		}
 	}
 }
