@@ -53,6 +53,10 @@ public class GameController : MonoBehaviour
 
     private void PlayerDie()
     {
+        if (isGameOver)
+        {
+            return;
+        }
         isGameOver = true;
         guiCtrl.PlayerLose();
         // Time freezes one second later, so the scene keeps running briefly behind the end screen.
@@ -75,7 +79,7 @@ public class GameController : MonoBehaviour
         enemiesCount--;
         // Only an exact drop to zero wins; calls after that go negative and never trigger the win
         // again.
-        if (enemiesCount == 0)
+        if (enemiesCount == 0 && !isGameOver)
         {
             isGameOver = true;
             guiCtrl.PlayerWin();

@@ -61,19 +61,19 @@ public class GameTests
 	[Fact]
 	public void LosingFreezesTimeASecondLater()
 	{
-		string[] o = Run(ToGame + "PlayerDie\nEscape\n1\nOnRestartBtn");
-		Assert.Equal("game | time 1 | AdsManager game gameOverGUI messages: YOU DIE ! restartBtn", o[5]);
-		Assert.StartsWith("game | time 0", o[6]);
-		Assert.StartsWith("loading | time 1", o[8]);
+		string[] o = Run(ToGame + "SetEnemiesCount 1\nPlayerDie\nEnemyDie\nEscape\n1\nOnRestartBtn");
+		Assert.Equal("game | time 1 | AdsManager game gameOverGUI messages: YOU DIE ! restartBtn", o[7]);
+		Assert.StartsWith("game | time 0", o[8]);
+		Assert.StartsWith("loading | time 1", o[10]);
 	}
 
 	[Fact]
 	public void KillingTheLastEnemyWins()
 	{
-		string[] o = Run(ToGame + "SetEnemiesCount 2\nEnemyDie\nEnemyDie\n1\nOnMenuBtn");
+		string[] o = Run(ToGame + "SetEnemiesCount 2\nEnemyDie\nEnemyDie\nPlayerDie\n1\nOnMenuBtn");
 		Assert.Equal(InGame, o[5]);
-		Assert.Equal("game | time 1 | AdsManager game gameOverGUI messages: MISSION COMPLETE !", o[6]);
-		Assert.StartsWith("game | time 0", o[7]);
-		Assert.Equal(Menu, o[8]);
+		Assert.Equal("game | time 1 | AdsManager game gameOverGUI messages: MISSION COMPLETE !", o[7]);
+		Assert.StartsWith("game | time 0", o[8]);
+		Assert.Equal(Menu, o[9]);
 	}
 }
